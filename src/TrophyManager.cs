@@ -168,6 +168,7 @@ public class TrophyManager : MonoBehaviour
         // The Animators are re-enabled only after the move, so they resume from the restored pose.
         mainCameraWrap.GetComponent<Animator>().enabled = true;
         balloonPanel.GetComponent<Animator>().enabled = true;
+        destoryBabyImgCallBack();
         state = "OK";
         // The ad frame reappears last, mirroring the hide at the start of opening.
         GameObject.Find("NendAdCanvas").transform.Find("NendAdFlame").gameObject.SetActive(true);
