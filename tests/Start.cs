@@ -21,10 +21,16 @@ static class Start
 		{
 			field.Key.SetValue(null, Copy(field.Value));
 		}
+		return Capture(() => Player.Run(actions));
+	}
+
+	/// <summary>What the action prints; a script's error fails the test.</summary>
+	public static string Capture(Action action)
+	{
 		StringWriter output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
-		try { Player.Run(actions); }
+		try { action(); }
 		finally { Console.SetOut(console); }
 		string error = output.ToString().Split('\n').FirstOrDefault(l => l.StartsWith("Error:"));
 		if (error != null)
