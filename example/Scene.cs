@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using ConstBalloon;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -59,7 +58,7 @@ public static class Scene
 		GameObject balloon = Make("BalloonPanel", canvas);
 		balloon.AddComponent<Animator>();
 		scene["balloonPanel"] = balloon;
-		scene["balloonText"] = Label("Text", balloon, StartDisplayTalk.InitialTalk);
+		scene["balloonText"] = Label("Text", balloon, string.Empty);
 		Make("AlertPanel", canvas).AddComponent<AlertTouchPanel>();
 		scene["logPanel"] = Records(Make("LogPanel", canvas, false), scene, "log");
 		scene["TrophyPanel"] = Records(Make("TrophyPanel", canvas, false), scene, "Trophy");

@@ -90,14 +90,14 @@ public class ScreenTests
 				Player.Act(push);
 				Engine.Run(Player.SecondsAfterAction);
 			});
-			Assert.Single(printed.Split('\n'), line => line.StartsWith("sound: rightButtonOpenSE"));
+			Assert.Equal(new[] { "rightButtonOpenSE" }, Start.Sounds(printed));
 			Assert.Null(GameObject.Find("NendAdFlame"));
 			printed = Start.Capture(() =>
 			{
 				Press(push);
 				Press(push);
 			});
-			Assert.Single(printed.Split('\n'), line => line.StartsWith("sound: rightButtonCloseSE"));
+			Assert.Equal(new[] { "rightButtonCloseSE", "rightButtonOpenSE" }, Start.Sounds(printed));
 			Assert.Null(GameObject.Find("NendAdFlame"));
 		}
 	}

@@ -9,7 +9,7 @@ using Xunit;
 // The game keeps its state in statics, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Runs the start as a user does, on fresh saved data, and returns what it printed.</summary>
+/// <summary>Runs the start as a user does, on fresh saved data, and returns what it printed; a script's error fails the test.</summary>
 static class Start
 {
 	static readonly Type[] stateTypes = { typeof(CurrentState), typeof(DataManager.LoadData), typeof(DataManager.LoadData2), typeof(DataManager.LoadData4), typeof(Screen) };
@@ -21,10 +21,15 @@ static class Start
 		{
 			field.Key.SetValue(null, Copy(field.Value));
 		}
-		return Capture(() => Player.Run(actions));
+		string printed = Capture(() => Player.Run(actions));
+		string error = printed.Split('\n').FirstOrDefault(l => l.StartsWith("Error:"));
+		if (error != null)
+		{
+			Assert.Fail(error);
+		}
+		return printed;
 	}
 
-	/// <summary>What the action prints; a script's error fails the test.</summary>
 	public static string Capture(Action action)
 	{
 		StringWriter output = new StringWriter();
@@ -32,12 +37,13 @@ static class Start
 		Console.SetOut(output);
 		try { action(); }
 		finally { Console.SetOut(console); }
-		string error = output.ToString().Split('\n').FirstOrDefault(l => l.StartsWith("Error:"));
-		if (error != null)
-		{
-			Assert.Fail(error);
-		}
 		return output.ToString();
+	}
+
+	/// <summary>The clips played, in order.</summary>
+	public static string[] Sounds(string printed)
+	{
+		return printed.Split('\n').Where(l => l.StartsWith("sound: ")).Select(l => l.Substring(7, l.IndexOf(" at ") - 7)).ToArray();
 	}
 
 	static object Copy(object value)
