@@ -67,20 +67,28 @@ public static class Player
 		{
 			Set(set.Groups[1].Value, set.Groups[2].Value, set.Groups[3].Value, set.Groups[4].Value);
 		}
-		else if (action.StartsWith("tap:"))
+		else if (action.StartsWith("tap:") || action.StartsWith("scroll:"))
 		{
-			GameObject target = GameObject.Find(action.Substring(4));
-			PointerEventData touch = new PointerEventData();
-			Engine.Catch(() =>
+			string name = action.Substring(action.IndexOf(':') + 1);
+			GameObject target = GameObject.Find(name);
+			if (target == null)
 			{
-				foreach (IPointerDownHandler h in target.GetComponents<IPointerDownHandler>()) { h.OnPointerDown(touch); }
-				foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler>()) { h.OnPointerUp(touch); }
-			});
-		}
-		else if (action.StartsWith("scroll:"))
-		{
-			RectTransform content = GameObject.Find(action.Substring(7)).GetComponent<ScrollRect>().content;
-			content.anchoredPosition = new Vector2(content.anchoredPosition.x, content.sizeDelta.y);
+				Console.WriteLine("no active object named " + name);
+			}
+			else if (action.StartsWith("tap:"))
+			{
+				PointerEventData touch = new PointerEventData();
+				Engine.Catch(() =>
+				{
+					foreach (IPointerDownHandler h in target.GetComponents<IPointerDownHandler>()) { h.OnPointerDown(touch); }
+					foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler>()) { h.OnPointerUp(touch); }
+				});
+			}
+			else
+			{
+				RectTransform content = target.GetComponent<ScrollRect>().content;
+				content.anchoredPosition = new Vector2(content.anchoredPosition.x, content.sizeDelta.y);
+			}
 		}
 		else if (action.StartsWith("wait:"))
 		{
@@ -101,6 +109,11 @@ public static class Player
 		Type type = typeName == "Screen" ? typeof(Screen) : stateTypes.First(t => t.Name == typeName);
 		FieldInfo field = type.GetField(member, BindingFlags.Public | BindingFlags.Static);
 		PropertyInfo property = type.GetProperty(member, BindingFlags.Public | BindingFlags.Static);
+		if (field == null && property == null)
+		{
+			Console.WriteLine("unknown member: " + typeName + "." + member);
+			return;
+		}
 		Type memberType = field != null ? field.FieldType : property.PropertyType;
 		if (index.Length > 0)
 		{
@@ -121,7 +134,12 @@ public static class Player
 	static void Call(string typeName, string methodName, string argument)
 	{
 		Type type = typeof(MainManager).Assembly.GetType(typeName);
-		MethodInfo method = type.GetMethod(methodName);
+		MethodInfo method = type?.GetMethod(methodName);
+		if (method == null)
+		{
+			Console.WriteLine("unknown method: " + typeName + "." + methodName);
+			return;
+		}
 		object target = method.IsStatic ? null : UnityEngine.Object.FindObjectOfType(type);
 		if (!method.IsStatic && target == null)
 		{

@@ -18,31 +18,28 @@ public class iTween
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Vector3 from = t.position, to = (Vector3)args["position"];
-		Tween(target, args, p => t.position = Lerp(from, to, p));
+		TweenTo(target, args, t.position, (Vector3)args["position"], v => t.position = v);
 	}
 
 	public static void RotateTo(GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Vector3 from = t.eulerAngles, to = (Vector3)args["rotation"];
-		Tween(target, args, p => t.eulerAngles = Lerp(from, to, p));
+		TweenTo(target, args, t.eulerAngles, (Vector3)args["rotation"], v => t.eulerAngles = v);
 	}
 
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Vector3 from = t.localScale, to = (Vector3)args["scale"];
-		Tween(target, args, p => t.localScale = Lerp(from, to, p));
+		TweenTo(target, args, t.localScale, (Vector3)args["scale"], v => t.localScale = v);
 	}
 
 	/// <summary>Sets the scale given and tweens back to the scale the object had.</summary>
 	public static void ScaleFrom(GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		Vector3 from = (Vector3)args["scale"], to = t.localScale;
-		t.localScale = from;
-		Tween(target, args, p => t.localScale = Lerp(from, to, p));
+		Vector3 to = t.localScale;
+		t.localScale = (Vector3)args["scale"];
+		TweenTo(target, args, t.localScale, to, v => t.localScale = v);
 	}
 
 	/// <summary>Calls the "onupdate" method by name on the target's components with each value.</summary>
@@ -75,8 +72,8 @@ public class iTween
 		apply(1f);
 	}
 
-	static Vector3 Lerp(Vector3 from, Vector3 to, float p)
+	static void TweenTo(GameObject target, Hashtable args, Vector3 from, Vector3 to, Action<Vector3> set)
 	{
-		return p >= 1f ? to : new Vector3(from.x + (to.x - from.x) * p, from.y + (to.y - from.y) * p, from.z + (to.z - from.z) * p);
+		Tween(target, args, p => set(p >= 1f ? to : new Vector3(from.x + (to.x - from.x) * p, from.y + (to.y - from.y) * p, from.z + (to.z - from.z) * p)));
 	}
 }
