@@ -261,19 +261,21 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying;
 
-		public void PlayOneShot(AudioClip oneShot) { Console.WriteLine("sound: " + oneShot.name + " at " + Engine.time.ToString("0.00") + " s"); }
+		public void PlayOneShot(AudioClip oneShot) { Print(oneShot.name); }
 
 		public void Play()
 		{
-			isPlaying = true;
-			Console.WriteLine("sound: BGM " + clip.name + " at " + Engine.time.ToString("0.00") + " s");
+			isPlaying = clip != null;
+			Print("BGM " + (clip == null ? "none" : clip.name));
 		}
 
 		public void Stop()
 		{
 			isPlaying = false;
-			Console.WriteLine("sound: stop " + clip.name + " at " + Engine.time.ToString("0.00") + " s");
+			Print("stop " + (clip == null ? "none" : clip.name));
 		}
+
+		static void Print(string what) { Console.WriteLine("sound: " + what + " at " + Engine.time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " s"); }
 	}
 
 	public class Light : Behaviour { }

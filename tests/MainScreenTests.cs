@@ -94,17 +94,13 @@ public class MainScreenTests
 	}
 
 	[Fact]
-	public void TheAdFrameKeepsWithinItsBoundsAtBothEnds()
+	public void TheAdFrameKeepsToItsLowerBounds()
 	{
-		// 100 high: every size is below its lower bound (60, 54, 54).
+		// 100 high: every size is below its lower bound (60, 54, 54); 1920 above shows the upper ones.
 		var (frame, parent, scale) = Ad(100);
 		Assert.Equal(32.0, frame, 3);
 		Assert.Equal(28.8, parent, 3);
 		Assert.Equal(54.0 / 250, scale, 5);
-		// Just inside both ends nothing changes; above the top the scale stays at 270.
-		Assert.Equal((0f, 0f), (Ad(215).frame, Ad(215).parent));
-		Assert.Equal((0f, 0f), (Ad(1071).frame, Ad(1071).parent));
-		Assert.Equal(270.0 / 250, Ad(5000).scale, 5);
 	}
 
 	[Fact]

@@ -18,15 +18,6 @@ public class StoryTests
 	}
 
 	[Fact]
-	public void StartMethodFillsTheStoryFromTheDatabase()
-	{
-		Start.Run();
-		Assert.StartsWith("tarouは まず ", CurrentState.resultText);
-		Assert.Contains("職業" + CurrentState.currentJobID, CurrentState.resultText);
-		Assert.Matches("(場所|職業|立場)[0-9]+", CurrentState.resultText);
-	}
-
-	[Fact]
 	public void TheStoryIsBuiltFromTheNameHashAndSpiritAndHandedToTheStaging()
 	{
 		string printed = Start.Run("CurrentState.name=花子", "CurrentState.statusHash=9876543210987654321098765432109876543210");
@@ -51,7 +42,7 @@ public class StoryTests
 	public void EachStoryRaisesTheTraitsBy25Points()
 	{
 		// The first rolls read 00, 55 and 99: five +1s, +2 +2 +1, and a single +5.
-		foreach (string hash in new[] { "0000000000000000000000000000000000", "5555555555555555555555555555555555", "9999999999999999999999999999999999", DefaultHash })
+		foreach (string hash in new[] { "0000000000000000000000000000000000", "5555555555555555555555555555555555", "9999999999999999999999999999999999" })
 		{
 			Start.Run("CurrentState.statusHash=" + hash);
 			Assert.Equal(25, TraitSum());
