@@ -108,25 +108,17 @@ public static class Player
 	{
 		Type type = typeName == "Screen" ? typeof(Screen) : stateTypes.First(t => t.Name == typeName);
 		FieldInfo field = type.GetField(member, BindingFlags.Public | BindingFlags.Static);
-		PropertyInfo property = type.GetProperty(member, BindingFlags.Public | BindingFlags.Static);
-		if (field == null && property == null)
+		if (field == null)
 		{
 			Console.WriteLine("unknown member: " + typeName + "." + member);
-			return;
 		}
-		Type memberType = field != null ? field.FieldType : property.PropertyType;
-		if (index.Length > 0)
+		else if (index.Length > 0)
 		{
-			Array array = (Array)(field != null ? field.GetValue(null) : property.GetValue(null));
-			array.SetValue(Convert(value, memberType.GetElementType()), int.Parse(index));
-		}
-		else if (field != null)
-		{
-			field.SetValue(null, Convert(value, memberType));
+			((Array)field.GetValue(null)).SetValue(Convert(value, field.FieldType.GetElementType()), int.Parse(index));
 		}
 		else
 		{
-			property.SetValue(null, Convert(value, memberType));
+			field.SetValue(null, Convert(value, field.FieldType));
 		}
 	}
 

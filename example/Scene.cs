@@ -60,8 +60,8 @@ public static class Scene
 		scene["balloonPanel"] = balloon;
 		scene["balloonText"] = Label("Text", balloon, string.Empty);
 		Make("AlertPanel", canvas).AddComponent<AlertTouchPanel>();
-		scene["logPanel"] = Records(Make("LogPanel", canvas, false), scene, "log");
-		scene["TrophyPanel"] = Records(Make("TrophyPanel", canvas, false), scene, "Trophy");
+		scene["logPanel"] = Records(Make("LogPanel", canvas, false), managers.GetComponent<LogManager>(), "log");
+		scene["TrophyPanel"] = Records(Make("TrophyPanel", canvas, false), managers.GetComponent<TrophyManager>(), "Trophy");
 		GameObject recordPanel = Make("RecordPanel", canvas, false);
 		scene["RecordPanel"] = recordPanel;
 		foreach (FieldInfo text in typeof(RecordManager).GetFields().Where(f => f.FieldType == typeof(Text)))
@@ -130,14 +130,14 @@ public static class Scene
 		scene["jobPanelCircle"] = circle;
 	}
 
-	/// <summary>Four records of a picture and eight lines, wired as "img1Wrap" and "log1Text" and so on.</summary>
-	static GameObject Records(GameObject panel, Dictionary<string, object> scene, string textField)
+	/// <summary>Four records of a picture and eight lines, set on the manager as "img1Wrap" and "log1Text" and so on.</summary>
+	static GameObject Records(GameObject panel, MonoBehaviour manager, string textField)
 	{
 		for (int i = 1; i <= 4; i++)
 		{
 			GameObject record = Make("Record" + i, panel);
-			scene[textField + "img" + i + "Wrap"] = Make("Img", record);
-			scene[textField + i + "Text"] = Enumerable.Range(0, 8).Select(j => Label("Line" + j, record, string.Empty)).ToArray();
+			manager.GetType().GetField("img" + i + "Wrap").SetValue(manager, Make("Img", record));
+			manager.GetType().GetField(textField + i + "Text").SetValue(manager, Enumerable.Range(0, 8).Select(j => Label("Line" + j, record, string.Empty)).ToArray());
 		}
 		return panel;
 	}
@@ -147,11 +147,10 @@ public static class Scene
 	{
 		foreach (MonoBehaviour c in g.GetComponents<MonoBehaviour>())
 		{
-			string panel = c is LogManager ? "log" : c is TrophyManager ? "Trophy" : string.Empty;
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
 				object value;
-				if (scene.TryGetValue(panel + f.Name, out value) || scene.TryGetValue(f.Name, out value))
+				if (scene.TryGetValue(f.Name, out value))
 				{
 					f.SetValue(c, value);
 				}

@@ -333,12 +333,7 @@ namespace UnityEngine
 		/// <summary>Unloads the scene: every object is destroyed, and the clock starts again.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects)
-			{
-				g.destroyed = true;
-				foreach (Component c in g.components) { c.destroyed = true; }
-			}
-			objects.Clear();
+			foreach (GameObject root in Roots) { root.DestroyTree(); }
 			coroutines.Clear();
 			frame = 0;
 		}
