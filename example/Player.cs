@@ -87,7 +87,7 @@ public static class Player
 			else
 			{
 				RectTransform content = target.GetComponent<ScrollRect>().content;
-				content.anchoredPosition = new Vector2(content.anchoredPosition.x, content.sizeDelta.y);
+				content.anchoredPosition = new Vector2(content.anchoredPosition.x, content.sizeDelta.y - ((RectTransform)content.parent).rect.height);
 			}
 		}
 		else if (action.StartsWith("wait:"))

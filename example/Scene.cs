@@ -71,7 +71,9 @@ public static class Scene
 		GameObject collection = Make("CollectionPanelWrap", canvas, false);
 		collection.AddComponent<ScrollRect>();
 		scene["CollectionPanelWrap"] = collection;
-		scene["jobPanelViewport"] = Make("Viewport", collection);
+		GameObject viewport = Make("Viewport", collection);
+		((RectTransform)viewport.transform).sizeDelta = new Vector2(0f, Screen.height);
+		scene["jobPanelViewport"] = viewport;
 		scene["rewordPanel"] = Make("RewordPanel", canvas, false);
 
 		GameObject frame = Make("NendAdFlame", Make("NendAdCanvas", null));

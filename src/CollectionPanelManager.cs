@@ -55,6 +55,8 @@ public class CollectionPanelManager : MonoBehaviour {
 		// loading from the first log entry.
 		Midstream = 0;
 		onCoroutine = false;
+		// A reopen starts its own polling, so the old one must not wake up beside it.
+		StopAllCoroutines();
 		if(CollectionPanelWrap.activeSelf){
 			// Destroys the content instance captured by StartView, together with every row and
 			// panel added to it.
@@ -69,14 +71,15 @@ public class CollectionPanelManager : MonoBehaviour {
 
 	/// <summary>
 	/// Polls every frame while the panel is open and appends job panels once the content has been
-	/// scrolled to within 10 units of its bottom (anchoredPosition.y close to the content height).
+	/// scrolled to within 10 units of its bottom (anchoredPosition.y close to the content height
+	/// less the viewport height).
 	/// The first check waits one second after opening.
 	/// </summary>
 	IEnumerator CheckScrollBottomCorotine(){
 		yield return new WaitForSeconds(1f);
 		while(onCoroutine){ 
 			yield return null;
-			if(returnPanelObjCallBackMethod().GetComponent<RectTransform>().sizeDelta.y < returnPanelObjCallBackMethod().GetComponent<RectTransform>().anchoredPosition.y + 10){
+			if(returnPanelObjCallBackMethod().GetComponent<RectTransform>().sizeDelta.y - jobPanelViewport.GetComponent<RectTransform>().rect.height < returnPanelObjCallBackMethod().GetComponent<RectTransform>().anchoredPosition.y + 10){
 				// Fewer than 40 log entries remain, so this is the final page. Polling stops and
 				// only the remainder is loaded. Example: 130 entries, Midstream 100 gives 30.
 				if(Midstream + 40 > DataManager.LoadData.AlreadyJobLog.Length){
@@ -145,7 +148,7 @@ public class CollectionPanelManager : MonoBehaviour {
 		//今回のSQLコマンド
 		string sqlQuery = string.Format("SELECT name, iconNo, iconColor, effectNo, effectVal FROM SpecialTrophy WHERE 1 LIMIT {0};", DataManager.LoadData4.SpecialTrophy.Length);
 		DataTable dataTable = sqlDB.ExecuteQuery(sqlQuery);
-		int aa=0; GameObject obquardlet = new GameObject();
+		int aa=0; GameObject obquardlet = null;
 		int fontsize = Mathf.RoundToInt(Screen.height * 0.03f);
 		int rowHeight = Screen.height/5;
 		for(int ii = 0; ii < DataManager.LoadData4.SpecialTrophy.Length; ii++){
@@ -184,7 +187,7 @@ public class CollectionPanelManager : MonoBehaviour {
 		//今回のSQLコマンド
 		string sqlQuery = string.Format("SELECT name, iconNo, iconColor, effectNo, effectVal FROM Job WHERE id >= {0} LIMIT {1};", Midstream, DataManager.LoadData.AlreadyJobLog.Length);
 		DataTable dataTable = sqlDB.ExecuteQuery(sqlQuery);
-		int aa=0; GameObject obquardlet = new GameObject();
+		int aa=0; GameObject obquardlet = null;
 		int fontsize = Mathf.RoundToInt(Screen.height * 0.03f);
 		int rowHeight = Screen.height/5;
 		for(int ii = 0; ii < NeedCount; ii++){//必要分読み込むまで進める

@@ -139,6 +139,8 @@ public class SentenceManager : MonoBehaviour
             // The fragment counters are reset because DecideSentencePattern only adds to them.
             // Without this reset, a rerun would request more fragments than useIDBox holds.
             enemy = power = challenge = middlePosition = comprehension = job = life = place = 0;
+            // The memory bonus is set only when its roll wins, so a rerun starts it again from 1.
+            statusBaseBonusCount = 1;
             if (isSpecial <= 1)
             {
                 sentenceBox[0] = string.Empty;
@@ -2435,7 +2437,7 @@ public class SentenceManager : MonoBehaviour
         {
             // When no points are produced, one entry worth 1 is still shown, at the middle of the
             // scene's span.
-            returnVal = new string[1][] { new string[3] { originBox[0][0], ((endTime - startTime) / 2).ToString(), "1" } };
+            returnVal = new string[1][] { new string[3] { originBox[0][0], (startTime + (endTime - startTime) / 2).ToString(), "1" } };
             return returnVal;
         }
 

@@ -60,12 +60,11 @@ public class TrophyManager : MonoBehaviour
     /// </summary>
     private void Review()
     {
-        // Each variable starts as a new empty scene object and is replaced only when its record
-        // has a picture.
-        GameObject img1 = new GameObject();
-        GameObject img2 = new GameObject();
-        GameObject img3 = new GameObject();
-        GameObject img4 = new GameObject();
+        // Each variable stays null unless its record has a picture.
+        GameObject img1 = null;
+        GameObject img2 = null;
+        GameObject img3 = null;
+        GameObject img4 = null;
         // An empty [0] means no picture. Otherwise int.Parse throws on non-digits, and the value
         // must be a valid babyImg index.
         if(DataManager.LoadData.TrophyInfo1[0] !=string.Empty)

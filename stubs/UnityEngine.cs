@@ -132,7 +132,9 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(gameObject, routine); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(gameObject, routine, this); }
+
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 
 		internal override Component CopyTo(GameObject owner)
 		{
@@ -189,6 +191,13 @@ namespace UnityEngine
 		public Vector2 anchoredPosition;
 		public Vector2 anchorMin;
 		public Vector2 anchorMax;
+		/// <summary>The size; positions and anchors are not laid out here.</summary>
+		public Rect rect { get { return new Rect { width = sizeDelta.x, height = sizeDelta.y }; } }
+	}
+
+	public struct Rect
+	{
+		public float width, height;
 	}
 
 	public struct Vector2
@@ -311,6 +320,7 @@ namespace UnityEngine
 	public sealed class Coroutine
 	{
 		internal GameObject owner;
+		internal MonoBehaviour starter;
 		internal IEnumerator routine;
 		internal long resumeFrame;
 	}
@@ -366,12 +376,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs the routine at once up to its first yield, as the engine does.</summary>
-		public static Coroutine StartCoroutine(GameObject owner, IEnumerator routine)
+		public static Coroutine StartCoroutine(GameObject owner, IEnumerator routine, MonoBehaviour starter = null)
 		{
-			Coroutine co = new Coroutine { owner = owner, routine = routine };
+			Coroutine co = new Coroutine { owner = owner, starter = starter, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
+		}
+
+		internal static void StopCoroutines(MonoBehaviour starter)
+		{
+			coroutines.RemoveAll(co => co.starter == starter);
 		}
 
 		static void Step(Coroutine co)
