@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 6 to 8: the collection screen, the special trophy check, the result bonus.</summary>
+/// <summary>The collection screen, the special trophy check, the result bonus.</summary>
 public class CollectionTests
 {
 	const string Content = "Canvas/CollectionPanelWrap/Viewport/jobPanelContent(Clone)";

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-/// <summary>Jobs 9 to 14: sound, graphics level, ad frame and reward button, alert, balloon, singleton.</summary>
+/// <summary>Sound, graphics level, ad frame and reward button, alert, balloon, singleton.</summary>
 public class MainScreenTests
 {
 	[Fact]

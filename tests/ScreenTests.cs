@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 3 to 5: the records, log and trophy screens.</summary>
+/// <summary>The records, log and trophy screens.</summary>
 public class ScreenTests
 {
 	static readonly string[] buttons = { "Canvas/StartButton", "Canvas/LogButton", "Canvas/TrophyButton", "Canvas/CollectionButton", "Canvas/BalloonPanel" };

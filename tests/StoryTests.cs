@@ -2,7 +2,7 @@ using System.Linq;
 using DataManager;
 using Xunit;
 
-/// <summary>Jobs 1 and 2: the life story, and the job's result recorded.</summary>
+/// <summary>The life story, and the job's result recorded.</summary>
 public class StoryTests
 {
 	const string DefaultHash = "1235012445801235000123500153400000135000000";
