@@ -102,13 +102,13 @@ public class RecordManager : MonoBehaviour
 		this.state = "Stop";
 		if (this.RecordPanel.activeSelf)
 		{
-			base.StartCoroutine(this.CloseCoroutine());
+			StartCoroutine(this.CloseCoroutine());
 			return;
 		}
 		// Texts are refreshed before the open animation, so the panel shows current data as soon
 		// as it appears.
 		this.Redisplay();
-		base.StartCoroutine(this.OpenCoroutine());
+		StartCoroutine(this.OpenCoroutine());
 	}
 
 	public void Redisplay()
@@ -142,16 +142,16 @@ public class RecordManager : MonoBehaviour
 		// shown as 25%. It is not clamped, so it can exceed 1 once the target is passed. A
 		// TargetMoney of zero makes the double division produce infinity or NaN instead of
 		// throwing.
-		float num = (float)((double)DataManager.LoadData.TotalWorldPlus / (double)DataManager.LoadData.TargetMoney);
-		DataManager.LoadData.TotalWorldPercent = num;
+		float ratio = (float)((double)DataManager.LoadData.TotalWorldPlus / DataManager.LoadData.TargetMoney);
+		DataManager.LoadData.TotalWorldPercent = ratio;
 		this.TitleText.text = "次の目標金額(Lv" + DataManager.LoadData.GameSection.ToString() + ")\u00a0" + ResultManager.ConvertPopulationText(DataManager.LoadData.TargetMoney);
 		this.TotalWorld.text = "今まで稼いだお金\u00a0" + ResultManager.ConvertPopulationText(DataManager.LoadData.TotalWorldPlus);
-		this.TotalWorldPlus.text = "達成度\u00a0" + Mathf.Round(num * 100f).ToString() + "%";
+		this.TotalWorldPlus.text = "達成度\u00a0" + Mathf.Round(ratio * 100f).ToString() + "%";
 		Color color = this.TotalWorldPlus.color;
 		// Blue rises and red falls with progress; Color stores floats without clamping, so values
 		// past 1 pass through unchanged.
-		color.b = num;
-		color.r = 1f - num;
+		color.b = ratio;
+		color.r = 1f - ratio;
 		this.TotalWorldPlus.color = color;
 	}
 
@@ -161,15 +161,15 @@ public class RecordManager : MonoBehaviour
 		// already maps to 1.0. For example, 480 against a 12,000 target gives 0.04 × 25 = 1.0. The
 		// result is capped at 10, not 1, so red becomes negative for any field above 1/25 of the
 		// target.
-		float num = (float)((double)val / (double)DataManager.LoadData.TargetMoney) * 25f;
-		if (num >= 10f)
+		float ratio = (float)((double)val / DataManager.LoadData.TargetMoney) * 25f;
+		if (ratio >= 10f)
 		{
-			num = 10f;
+			ratio = 10f;
 		}
 		originComp.text = ResultManager.ConvertPopulationText2(val);
 		Color color = originComp.color;
-		color.b = num;
-		color.r = 1f - num;
+		color.b = ratio;
+		color.r = 1f - ratio;
 		originComp.color = color;
 	}
 
@@ -178,81 +178,32 @@ public class RecordManager : MonoBehaviour
 		// The ad frame is hidden while the panel is open, and CloseCoroutine shows it again at the
 		// end.
 		GameObject.Find("NendAdCanvas").transform.Find("NendAdFlame").gameObject.SetActive(false);
-		base.GetComponent<MainManager>().audioManager.buttonSE("openR");
+		GetComponent<MainManager>().audioManager.buttonSE("openR");
 		// The Animators are turned off first so they do not overwrite the transforms iTween is
 		// about to tween.
 		this.mainCameraWrap.GetComponent<Animator>().enabled = false;
 		this.balloonPanel.GetComponent<Animator>().enabled = false;
 		this.OtherObjectClose();
-		iTween.MoveTo(this.mainCameraWrap, iTween.Hash(new object[]
-		{
-			"position",
-			new Vector3(15.59157f, 52.4f, -59.41f),
-			"time",
-			this.animateTime,
-			"easeType",
-			"easeInQuart"
-		}));
-		iTween.RotateTo(this.mainCameraWrap, iTween.Hash(new object[]
-		{
-			"rotation",
-			new Vector3(49.70023f, 345f, 0f),
-			"time",
-			this.animateTime,
-			"easeType",
-			"easeInQuart"
-		}));
+		iTween.MoveTo(this.mainCameraWrap, iTween.Hash("position", new Vector3(15.59157f, 52.4f, -59.41f), "time", this.animateTime, "easeType", "easeInQuart"));
+		iTween.RotateTo(this.mainCameraWrap, iTween.Hash("rotation", new Vector3(49.70023f, 345f, 0f), "time", this.animateTime, "easeType", "easeInQuart"));
 		// Waits for the camera move to finish before showing the panel.
 		yield return new WaitForSeconds(this.animateTime);
 		this.RecordPanel.SetActive(true);
 		// Scale is reset to one because the close path leaves it at zero; ScaleFrom then grows it
 		// from zero to this size.
 		this.RecordPanel.transform.localScale = Vector3.one;
-		iTween.ScaleFrom(this.RecordPanel.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
+		iTween.ScaleFrom(this.RecordPanel.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
 		this.state = "OK";
-		yield break;
 	}
 
 	private IEnumerator CloseCoroutine()
 	{
-		base.GetComponent<MainManager>().audioManager.buttonSE("closeR");
-		iTween.MoveTo(this.mainCameraWrap, iTween.Hash(new object[]
-		{
-			"position",
-			new Vector3(8.88f, 23.5f, -67.28f),
-			"time",
-			this.animateTime,
-			"easeType",
-			"easeInBack"
-		}));
-		iTween.RotateTo(this.mainCameraWrap, iTween.Hash(new object[]
-		{
-			"rotation",
-			new Vector3(10f, 350f, 0f),
-			"time",
-			this.animateTime,
-			"easeType",
-			"easeInBack"
-		}));
+		GetComponent<MainManager>().audioManager.buttonSE("closeR");
+		iTween.MoveTo(this.mainCameraWrap, iTween.Hash("position", new Vector3(8.88f, 23.5f, -67.28f), "time", this.animateTime, "easeType", "easeInBack"));
+		iTween.RotateTo(this.mainCameraWrap, iTween.Hash("rotation", new Vector3(10f, 350f, 0f), "time", this.animateTime, "easeType", "easeInBack"));
 		// The panel shrinks only after the camera has returned.
 		yield return new WaitForSeconds(this.animateTime);
-		iTween.ScaleTo(this.RecordPanel.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
+		iTween.ScaleTo(this.RecordPanel.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
 		this.OtherObjectOpen();
 		// The wait covers the 0.15-second shrink, so the panel is deactivated only after it has
 		// fully scaled down.
@@ -264,133 +215,28 @@ public class RecordManager : MonoBehaviour
 		this.balloonPanel.GetComponent<Animator>().enabled = true;
 		this.state = "OK";
 		GameObject.Find("NendAdCanvas").transform.Find("NendAdFlame").gameObject.SetActive(true);
-		yield break;
 	}
 
 	private void OtherObjectClose()
 	{
-		iTween.ScaleTo(this.startButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.logButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.trophyButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.collectionButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.balloonPanel.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.zero,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
+		iTween.ScaleTo(this.startButton.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.logButton.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.trophyButton.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.collectionButton.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.balloonPanel.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "easeType", "linear"));
 		// Drives the balloon scale through a callback as well as ScaleTo; both end at the same
 		// value.
-		iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"from",
-			1,
-			"to",
-			0,
-			"time",
-			0.15f,
-			"easeType",
-			"linear",
-			"onupdate",
-			"OnUpdateBalloonPanel"
-		}));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 1, "to", 0, "time", 0.15f, "easeType", "linear", "onupdate", "OnUpdateBalloonPanel"));
 	}
 
 	private void OtherObjectOpen()
 	{
-		iTween.ScaleTo(this.startButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.one,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.logButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.one,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.trophyButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.one,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.collectionButton.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.one,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ScaleTo(this.balloonPanel.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			Vector3.one,
-			"time",
-			0.15f,
-			"easeType",
-			"linear"
-		}));
-		iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"from",
-			0,
-			"to",
-			1,
-			"time",
-			0.15f,
-			"easeType",
-			"linear",
-			"onupdate",
-			"OnUpdateBalloonPanel"
-		}));
+		iTween.ScaleTo(this.startButton.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.logButton.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.trophyButton.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.collectionButton.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.15f, "easeType", "linear"));
+		iTween.ScaleTo(this.balloonPanel.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.15f, "easeType", "linear"));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1, "time", 0.15f, "easeType", "linear", "onupdate", "OnUpdateBalloonPanel"));
 	}
 
 	/// <summary>
