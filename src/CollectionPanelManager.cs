@@ -128,8 +128,8 @@ public class CollectionPanelManager : MonoBehaviour {
 		BabyRarelityUpText.text = "レア赤ちゃん出現確率+" + DataManager.LoadData4.BabyRarelityUp.ToString("F1") + "%";
 		StorongNewGameUpTetxt.text = "人生巻き戻し発生確率+" + DataManager.LoadData4.StorongNewGameUp.ToString("F1") + "%";
 		// Percentage of owned entries. Example: 12 of 48 special trophies shows "complete 25.0%".
-		specialCompleteText.text = "complete " + ((float)(DataManager.LoadData4.AchievementSpecialCount * 100) / (float)DataManager.LoadData4.SpecialTrophy.Length).ToString("F1") + "%";
-		jobCompleteText.text = "complete " + ((float)(DataManager.LoadData4.AchievementJobCount * 100) / (float)DataManager.LoadData.AlreadyJobLog.Length).ToString("F1") + "%";
+		specialCompleteText.text = "complete " + ((float)(DataManager.LoadData4.AchievementSpecialCount * 100) / DataManager.LoadData4.SpecialTrophy.Length).ToString("F1") + "%";
+		jobCompleteText.text = "complete " + ((float)(DataManager.LoadData4.AchievementJobCount * 100) / DataManager.LoadData.AlreadyJobLog.Length).ToString("F1") + "%";
 
 		// The special trophy section grows to fit its rows. Example: on 1920 px with 9 trophies
 		// owned, that is 3 rows of 384, so the height is 30 + 109 + 1152 = 1291.
@@ -142,29 +142,29 @@ public class CollectionPanelManager : MonoBehaviour {
 	/// row height for sizing. Unowned entries (value 0) are skipped and take no slot.
 	/// </summary>
 	int SpecialTrophyPanelView(){
-		int obeightLineSum = 0;
+		int rowHeightSum = 0;
  		GameObject jobPanelMask = specialTrophyPanel.transform.Find("Image").gameObject;
  		SqliteDatabase sqlDB = new SqliteDatabase("GameFour2.db");
 		//今回のSQLコマンド
 		string sqlQuery = string.Format("SELECT name, iconNo, iconColor, effectNo, effectVal FROM SpecialTrophy WHERE 1 LIMIT {0};", DataManager.LoadData4.SpecialTrophy.Length);
 		DataTable dataTable = sqlDB.ExecuteQuery(sqlQuery);
-		int aa=0; GameObject obquardlet = null;
+		int column=0; GameObject panelRow = null;
 		int fontsize = Mathf.RoundToInt(Screen.height * 0.03f);
 		int rowHeight = Screen.height/5;
 		for(int ii = 0; ii < DataManager.LoadData4.SpecialTrophy.Length; ii++){
 			// Wraps the column counter after four panels; the next owned trophy then starts a new
 			// row.
-			if(aa == 4){aa=0;}//4項目を1列に想定
+			if(column == 4){column=0;}//4項目を1列に想定
 			if(DataManager.LoadData4.SpecialTrophy[ii] == 0){continue;}
 			GameObject trophyPanel = CreateTrophyPanel(dataTable,ii, fontsize);
-			if(aa==0){
- 				obquardlet = Instantiate(jobPanelRow);
-				obquardlet.transform.SetParent(jobPanelMask.transform, false);
-				obquardlet.GetComponent<LayoutElement>().minHeight = rowHeight;
-				obeightLineSum += rowHeight;
+			if(column==0){
+ 				panelRow = Instantiate(jobPanelRow);
+				panelRow.transform.SetParent(jobPanelMask.transform, false);
+				panelRow.GetComponent<LayoutElement>().minHeight = rowHeight;
+				rowHeightSum += rowHeight;
 			}
-			trophyPanel.transform.SetParent(obquardlet.transform, false);
-			switch(aa){
+			trophyPanel.transform.SetParent(panelRow.transform, false);
+			switch(column){
 				case 0: 
 					// Each column takes a quarter of the row width. The 0.01/0.99 vertical anchors
 					// leave a thin gap between rows.
@@ -176,9 +176,9 @@ public class CollectionPanelManager : MonoBehaviour {
 				case 3: 
 					trophyPanel.GetComponent<RectTransform>().anchorMin = new Vector2(0.75f,0.01f); trophyPanel.GetComponent<RectTransform>().anchorMax = new Vector2(1f, 0.99f);break;
 			}
-			aa++;
+			column++;
 		}
-		return obeightLineSum;
+		return rowHeightSum;
 	}
 
 	//指定した要素分をパネル化して追加
@@ -187,26 +187,26 @@ public class CollectionPanelManager : MonoBehaviour {
 		//今回のSQLコマンド
 		string sqlQuery = string.Format("SELECT name, iconNo, iconColor, effectNo, effectVal FROM Job WHERE id >= {0} LIMIT {1};", Midstream, DataManager.LoadData.AlreadyJobLog.Length);
 		DataTable dataTable = sqlDB.ExecuteQuery(sqlQuery);
-		int aa=0; GameObject obquardlet = null;
+		int column=0; GameObject panelRow = null;
 		int fontsize = Mathf.RoundToInt(Screen.height * 0.03f);
 		int rowHeight = Screen.height/5;
 		for(int ii = 0; ii < NeedCount; ii++){//必要分読み込むまで進める
 			// Stops at the end of the log even if fewer than NeedCount panels were made.
 			if(ii >= DataManager.LoadData.AlreadyJobLog.Length - Midstream){break;}
 			//一行4項目想定
-			if(aa == 4){aa=0;}
+			if(column == 4){column=0;}
 			// Undiscovered jobs get no panel, but NeedCount is raised so the page still yields the
 			// requested number of panels. Example: asking for 20 with 5 zeros among the first 25
 			// entries makes 20 panels and moves Midstream by 25.
 			if(DataManager.LoadData.AlreadyJobLog[ii+Midstream] == 0){NeedCount++;continue;}//見つけたものを作製しないChoose配列内0なら対象外NeedCount調整
 			GameObject trophyPanel = CreateTrophyPanel(dataTable,ii, fontsize);
-			if(aa==0){
- 				obquardlet = Instantiate(jobPanelRow);
-				obquardlet.transform.SetParent(returnPanelObjCallBackMethod().transform, false);
-				obquardlet.GetComponent<LayoutElement>().minHeight = rowHeight;
+			if(column==0){
+ 				panelRow = Instantiate(jobPanelRow);
+				panelRow.transform.SetParent(returnPanelObjCallBackMethod().transform, false);
+				panelRow.GetComponent<LayoutElement>().minHeight = rowHeight;
 			}
-			trophyPanel.transform.SetParent(obquardlet.transform, false);
-			switch(aa){
+			trophyPanel.transform.SetParent(panelRow.transform, false);
+			switch(column){
 				case 0: 
 					trophyPanel.GetComponent<RectTransform>().anchorMin = new Vector2(0,0.01f); trophyPanel.GetComponent<RectTransform>().anchorMax = new Vector2(0.25f, 0.99f);break;
 				case 1: 
@@ -216,7 +216,7 @@ public class CollectionPanelManager : MonoBehaviour {
 				case 3: 
 					trophyPanel.GetComponent<RectTransform>().anchorMin = new Vector2(0.75f,0.01f); trophyPanel.GetComponent<RectTransform>().anchorMax = new Vector2(1f, 0.99f);break;
 			}
-			aa++;
+			column++;
 		}
 		// Midstream counts examined entries, skipped ones included, so the next page resumes right
 		// after the last entry looked at.
@@ -323,8 +323,8 @@ public class CollectionPanelManager : MonoBehaviour {
 	public GameObject CreateTrophyPanel(DataTable dataTable,int i, int fontSize, bool onResult=false){
 		string jName = (string)dataTable[i]["name"];
 		GameObject foundedJobPanel = Instantiate(jobPanel);
-		int u = SwitchJobPanelImage((int)dataTable[i]["effectVal"]);
-		foundedJobPanel.transform.Find("Image").GetComponent<Image>().sprite = jobPanelImage[u];
+		int panelImageNo = SwitchJobPanelImage((int)dataTable[i]["effectVal"]);
+		foundedJobPanel.transform.Find("Image").GetComponent<Image>().sprite = jobPanelImage[panelImageNo];
 		Text jobNameText = foundedJobPanel.transform.Find("Image/Text").GetComponent<Text>();
 		jobNameText.text = jName;
 		jobNameText.fontSize = fontSize;
@@ -343,7 +343,7 @@ public class CollectionPanelManager : MonoBehaviour {
 				DataManager.LoadData4.StorongNewGameUp += ((int)dataTable[i]["effectVal"]/10f);
 			}
 		}
-		opportunityText.fontSize = fontSize;;
+		opportunityText.fontSize = fontSize;
 		GameObject foundedJobCircle = Instantiate(jobPanelCircle);
 		foundedJobCircle.transform.SetParent(foundedJobPanel.transform, false);
 		// iconNo and iconColor index straight into the sprites loaded in Start, so each must stay
