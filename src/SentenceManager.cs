@@ -178,25 +178,25 @@ public class SentenceManager : MonoBehaviour
 
         specialName = CurrentState.specialName;
 
-        var LeakedStatus = CurrentState.statusHash;
+        var statusHash = CurrentState.statusHash;
 
         // Order matters. The two dice methods read the traits before DesideStatus adds its 25
         // points. DecideJob must run after DesideStatus, because its query compares against the
         // raised traits. DecideJob also runs before DecideSentencePattern, because the
         // special-name path fills sentencePattern inside DecideJob and the pattern switches must
         // then see those values.
-        DecideStrongNewGameProbability(LeakedStatus);
-        DecideBaseStatusCount(LeakedStatus);
-        DesideStatus(LeakedStatus);
-        DecideJob(LeakedStatus);
+        DecideStrongNewGameProbability(statusHash);
+        DecideBaseStatusCount(statusHash);
+        DesideStatus(statusHash);
+        DecideJob(statusHash);
         CurrentState.currentJobID = JobId;
         // DecideSentencePattern only counts how many fragments of each kind are needed.
         // GetSentenceDataFromDB then sizes its arrays from those counts, and InsertSentence reads
         // them back in the same order.
-        DecideSentencePattern(LeakedStatus);
-        GetSentenceDataFromDB(LeakedStatus);
-        InsertSentence(LeakedStatus);
-        SendScenariosToStagingManager(LeakedStatus);
+        DecideSentencePattern(statusHash);
+        GetSentenceDataFromDB(statusHash);
+        InsertSentence(statusHash);
+        SendScenariosToStagingManager(statusHash);
 
         // Boxes 5 and 6, the failure variants of the challenge and the ending, are left out of the
         // result text. They reach the presentation only through SendScenariosToStagingManager.
@@ -387,7 +387,7 @@ public class SentenceManager : MonoBehaviour
     private void DecideBaseStatusCount(string statusHash)
     {
         //正規化
-        int totalStatus = CurrentState.Pedigree + CurrentState.Sports * 2 + CurrentState.Music * 3 + CurrentState.Illust * 4 + CurrentState.Literature * 5 + CurrentState.Machine * 6 + CurrentState.Communication * 7 + CurrentState.Education * 8 + CurrentState.Medicine * 9 + CurrentState.Entertainment * 10 + CurrentState.Nature * 11 + CurrentState.Craftsman * 12 + CurrentState.Physical * 13 + CurrentState.Servant * 14 + CurrentState.Brain * 15 + CurrentState.Food * 16 + CurrentState.Creator * 17 + CurrentState.ForeignCo * 18 + CurrentState.Aesthetics * 19 + CurrentState.Business * 20 + CurrentState.Mathematics * 21 + CurrentState.Law * 22 + CurrentState.Individual * 23 + CurrentState.Curiosity * 24 + CurrentState.Fantasy * 25; ;
+        int totalStatus = CurrentState.Pedigree + CurrentState.Sports * 2 + CurrentState.Music * 3 + CurrentState.Illust * 4 + CurrentState.Literature * 5 + CurrentState.Machine * 6 + CurrentState.Communication * 7 + CurrentState.Education * 8 + CurrentState.Medicine * 9 + CurrentState.Entertainment * 10 + CurrentState.Nature * 11 + CurrentState.Craftsman * 12 + CurrentState.Physical * 13 + CurrentState.Servant * 14 + CurrentState.Brain * 15 + CurrentState.Food * 16 + CurrentState.Creator * 17 + CurrentState.ForeignCo * 18 + CurrentState.Aesthetics * 19 + CurrentState.Business * 20 + CurrentState.Mathematics * 21 + CurrentState.Law * 22 + CurrentState.Individual * 23 + CurrentState.Curiosity * 24 + CurrentState.Fantasy * 25;
 
         if (totalStatus == 0) totalStatus = 1;
 
@@ -1142,7 +1142,7 @@ public class SentenceManager : MonoBehaviour
     /// <summary>
     /// ステータスパターンから演出に必要な記憶ステータスの決定
     /// </summary>
-    private string[][] statusPatern(System.Collections.Generic.List<DataRow> dataRow, string statusHash)
+    private string[][] statusPatern(List<DataRow> dataRow, string statusHash)
     {
         // One entry is produced per point of each trait column, in column order. A row with Sports
         // 2 and Law 1 yields Sports, Sports, Law before shuffling.
@@ -2020,7 +2020,7 @@ public class SentenceManager : MonoBehaviour
                };
 
                 CumulativeCharacterLength = sentenceEnd[0].Length + sentenceEnd[1].Length + sentenceEnd[2].Length + sentenceEnd[3].Length + sentenceEnd[4].Length + sentenceEnd[5].Length + sentenceEnd[6].Length+sentenceEnd[7].Length + sentenceEnd[8].Length;
-                stagingStatusBox[4] = DecideStatusStaging(statusHash, jobStatusStaging[dJob], 11, 0, CumulativeCharacterLength+ 0, 4);
+                stagingStatusBox[4] = DecideStatusStaging(statusHash, jobStatusStaging[dJob], 11, 0, CumulativeCharacterLength, 4);
 
 
                 sentenceEndFaild = new string[9];
@@ -2042,7 +2042,7 @@ public class SentenceManager : MonoBehaviour
                };
 
                 CumulativeCharacterLength = sentenceEnd[0].Length + sentenceEnd[1].Length + sentenceEnd[2].Length + sentenceEnd[3].Length + sentenceEnd[4].Length + sentenceEnd[5].Length + sentenceEnd[6].Length + sentenceEnd[7].Length + sentenceEnd[8].Length;
-                stagingStatusBox[6] = DecideStatusStaging(statusHash, jobStatusStaging[dJob], 11, 0, CumulativeCharacterLength + 0, 4);
+                stagingStatusBox[6] = DecideStatusStaging(statusHash, jobStatusStaging[dJob], 11, 0, CumulativeCharacterLength, 4);
 
                 dEnemy++;
                 dPower++;
@@ -2448,48 +2448,48 @@ public class SentenceManager : MonoBehaviour
     /// Chunk size grows with the points remaining. The function always returns at least 1, so the
     /// caller's loops terminate.
     /// </summary>
-    private int OverPoint(int i)
+    private int OverPoint(int point)
     {
 
         var rCount = 1;
 
-        if (i > 4300)
+        if (point > 4300)
         {
             rCount = 200;
         }
-        else if (i > 2300)
+        else if (point > 2300)
         {
             rCount = 80;
         }
-        else if (i > 1300)
+        else if (point > 1300)
         {
             rCount = 40;
         }
-        else if (i > 800)
+        else if (point > 800)
         {
             rCount = 20;
         }
-        else if (i > 550)
+        else if (point > 550)
         {
             rCount = 10;
         }
-        else if (i > 375)
+        else if (point > 375)
         {
             rCount = 7;
         }
-        else if (i > 250)
+        else if (point > 250)
         {
             rCount = 5;
         }
-        else if (i > 150)
+        else if (point > 150)
         {
             rCount = 4;
         }
-        else if (i > 75)
+        else if (point > 75)
         {
             rCount = 3;
         }
-        else if (i > 25)
+        else if (point > 25)
         {
             rCount = 2;
         }
@@ -2498,58 +2498,58 @@ public class SentenceManager : MonoBehaviour
         return rCount;
     }
 
-    private int OverPointOfLightweight(int i, int u)
+    private int OverPointOfLightweight(int point, int limit)
     {
         var rCount = 1;
 
-        // A bigger chunk is allowed only when both the scene total reaches the multiple of u and
-        // the remainder covers the chunk. Because of the remainder check, a chunk never overshoots
-        // what is left.
-        if (MaxCountForOverPointOfLightweight >= 1000 * u && i >= 5000)
+        // A bigger chunk is allowed only when both the scene total reaches the multiple of limit
+        // and the remainder covers the chunk. Because of the remainder check, a chunk never
+        // overshoots what is left.
+        if (MaxCountForOverPointOfLightweight >= 1000 * limit && point >= 5000)
         {
             rCount = 5000;
         }
-        else if (MaxCountForOverPointOfLightweight >= 200 * u && i >= 1000)
+        else if (MaxCountForOverPointOfLightweight >= 200 * limit && point >= 1000)
         {
             rCount = 1000;
         }
-        else if (MaxCountForOverPointOfLightweight >= 80 * u && i >= 200)
+        else if (MaxCountForOverPointOfLightweight >= 80 * limit && point >= 200)
         {
             rCount = 200;
         }
-        else if (MaxCountForOverPointOfLightweight >= 40 * u && i >= 80)
+        else if (MaxCountForOverPointOfLightweight >= 40 * limit && point >= 80)
         {
             rCount = 80;
         }
-        else if (MaxCountForOverPointOfLightweight >= 20 * u && i >= 40)
+        else if (MaxCountForOverPointOfLightweight >= 20 * limit && point >= 40)
         {
             rCount = 40;
         }
-        else if (MaxCountForOverPointOfLightweight >= 10 * u && i >= 20)
+        else if (MaxCountForOverPointOfLightweight >= 10 * limit && point >= 20)
         {
             rCount = 20;
         }
-        else if (MaxCountForOverPointOfLightweight >= 7 * u && i >= 10)
+        else if (MaxCountForOverPointOfLightweight >= 7 * limit && point >= 10)
         {
             rCount = 10;
         }
-        else if (MaxCountForOverPointOfLightweight >= 5 * u && i >= 7)
+        else if (MaxCountForOverPointOfLightweight >= 5 * limit && point >= 7)
         {
             rCount = 7;
         }
-        else if (MaxCountForOverPointOfLightweight >= 4 * u && i >= 5)
+        else if (MaxCountForOverPointOfLightweight >= 4 * limit && point >= 5)
         {
             rCount = 5;
         }
-        else if (MaxCountForOverPointOfLightweight >= 3 * u && i >= 4)
+        else if (MaxCountForOverPointOfLightweight >= 3 * limit && point >= 4)
         {
             rCount = 4;
         }
-        else if (MaxCountForOverPointOfLightweight >= 2 * u && i >= 3)
+        else if (MaxCountForOverPointOfLightweight >= 2 * limit && point >= 3)
         {
             rCount = 3;
         }
-        else if (MaxCountForOverPointOfLightweight >= 1 * u && i >= 2)
+        else if (MaxCountForOverPointOfLightweight >= 1 * limit && point >= 2)
         {
             rCount = 2;
         }
@@ -2559,62 +2559,62 @@ public class SentenceManager : MonoBehaviour
 
     public void writeJobIdToData(string val)
     {
-        string a;
+        string preJobRank;
         // "S" picks the pre-job text shown in the success ending, preJobSentence[1]. Anything else
         // picks the failure one, preJobSentence[0]. The three branches mirror the pairs chosen in
         // GetSentenceDataFromDB.
         if (decidePreJobPattern == 0)
         {
-            a = "bad";
+            preJobRank = "bad";
             if (val == "S")
             {
-                a = "normal";
+                preJobRank = "normal";
             }
         }
         else if (decidePreJobPattern == 1)
         {
-            a = "normal";
+            preJobRank = "normal";
             if (val == "S")
             {
-                a = "good";
+                preJobRank = "good";
             }
         }
         else
         {
-            a = "bad";
+            preJobRank = "bad";
             if (val == "S")
             {
-                a = "good";
+                preJobRank = "good";
             }
         }
 
         // AlreadyJobLog works as a bit set per job: bad adds 1, normal 2 and good 4. Each
         // transition below ORs in one bit, and 7 means all three are recorded, so the method
         // returns early. Example: 2 with "bad" becomes 3.
-        var DemoJobLogKaunta = DataManager.LoadData.AlreadyJobLog[JobId];
-        if (DemoJobLogKaunta == 7)
+        var previousJobLog = DataManager.LoadData.AlreadyJobLog[JobId];
+        if (previousJobLog == 7)
         {
             return;
         }
-        switch (a)
+        switch (preJobRank)
         {
             case "bad":
                 // currentPreJob is set only when the entry is below 7, because of the early return
                 // above.
                 CurrentState.currentPreJob = 1;
-                if (DemoJobLogKaunta == 0)
+                if (previousJobLog == 0)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 1;
                 }
-                else if (DemoJobLogKaunta == 2)
+                else if (previousJobLog == 2)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 3;
                 }
-                else if (DemoJobLogKaunta == 4)
+                else if (previousJobLog == 4)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 5;
                 }
-                else if (DemoJobLogKaunta == 6)
+                else if (previousJobLog == 6)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 7;
                 }
@@ -2622,19 +2622,19 @@ public class SentenceManager : MonoBehaviour
                 break;
             case "normal":
                 CurrentState.currentPreJob = 2;
-                if (DemoJobLogKaunta == 0)
+                if (previousJobLog == 0)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 2;
                 }
-                else if (DemoJobLogKaunta == 1)
+                else if (previousJobLog == 1)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 3;
                 }
-                else if (DemoJobLogKaunta == 4)
+                else if (previousJobLog == 4)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 6;
                 }
-                else if (DemoJobLogKaunta == 5)
+                else if (previousJobLog == 5)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 7;
                 }
@@ -2642,19 +2642,19 @@ public class SentenceManager : MonoBehaviour
                 break;
             case "good":
                 CurrentState.currentPreJob = 3;
-                if (DemoJobLogKaunta == 0)
+                if (previousJobLog == 0)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 4;
                 }
-                else if (DemoJobLogKaunta == 1)
+                else if (previousJobLog == 1)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 5;
                 }
-                else if (DemoJobLogKaunta == 2)
+                else if (previousJobLog == 2)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 6;
                 }
-                else if (DemoJobLogKaunta == 3)
+                else if (previousJobLog == 3)
                 {
                     DataManager.LoadData.AlreadyJobLog[JobId] = 7;
                 }
@@ -2664,11 +2664,11 @@ public class SentenceManager : MonoBehaviour
 
         // The trophy is granted only when the job had no bits before this call, that is, the first
         // time it is unlocked in any variant. It replaces any pending trophyStock.
-        if (DemoJobLogKaunta == 0)
+        if (previousJobLog == 0)
         {
-            List<string[]> GetTrophyName = new List<string[]>();
-            GetTrophyName.Add(new string[2] { "Job", JobId.ToString() });
-            CurrentState.trophyStock = GetTrophyName;
+            List<string[]> jobTrophy = new List<string[]>();
+            jobTrophy.Add(new string[2] { "Job", JobId.ToString() });
+            CurrentState.trophyStock = jobTrophy;
         }
     }
 }
