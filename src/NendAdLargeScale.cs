@@ -21,9 +21,9 @@ public class NendAdLargeScale : MonoBehaviour
         {
             scaleUpHight = 270f;
         }
-        else if (scaleUpHight < 54.000004f)
+        else if (scaleUpHight < 54f)
         {
-            scaleUpHight = 54.000004f;
+            scaleUpHight = 54f;
         }
 
         //オブジェクトの高さを取得

@@ -14,9 +14,9 @@ public class NendAdLargeScaleFlame : MonoBehaviour
         {
             flameR.y = 300 - scaleUpHight;
         }
-        else if(scaleUpHight<60.000004f)
+        else if(scaleUpHight<60f)
         {
-            flameR.y = 60.000004f - scaleUpHight;
+            flameR.y = 60f - scaleUpHight;
         }
         this.GetComponent<RectTransform>().sizeDelta = flameR;
     }

@@ -14,9 +14,9 @@ public class NendAdLargeScaleParentPanel : MonoBehaviour
         {
             flameR.y = 270 - scaleUpHight;
         }
-        else if (scaleUpHight < 54.000004f)
+        else if (scaleUpHight < 54f)
         {
-            flameR.y = 54.000004f - scaleUpHight;
+            flameR.y = 54f - scaleUpHight;
         }
         this.GetComponent<RectTransform>().sizeDelta = flameR;
     }
