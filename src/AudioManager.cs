@@ -277,9 +277,7 @@ public class AudioManager : MonoBehaviour
 
     public void BadSE()
     {
-        AudioClip clip = this.startButtonSE;
-
-        clip = this.badSE;
+        AudioClip clip = this.badSE;
 
         this.audioSource.PlayOneShot(clip);
     }
